@@ -1,0 +1,29 @@
+using UnityEngine;
+
+//set random material of game object
+public class ChangeMaterial : MonoBehaviour {
+    public Material[] material; //material bank
+
+    Renderer rend;
+    int ms;
+    int rm;     //random number
+
+	void Start () {
+        rend = GetComponent<Renderer>();
+        rend.enabled = true;
+    }
+
+    // Update is called once per frame
+    void Update () {
+	}
+
+    /// <summary>
+    /// randNum indexes the material bank directly, so it must be below material.Length. Setting
+    /// sharedMaterial changes the material for every renderer sharing it rather than making a copy.
+    /// </summary>
+    public void SetMaterial(int randNum) {
+        rm = randNum;
+        rend.sharedMaterial = material[rm];
+    }
+
+}
