@@ -64,6 +64,7 @@ public class GameLogicScript : MonoBehaviour {
     void Update() {
 
         if (Input.GetKeyDown(KeyCode.X)) {
+            DebugInfo();
         }
 
         MainLoop();

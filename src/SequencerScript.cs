@@ -116,6 +116,7 @@ public class SequencerScript : MonoBehaviour {
         }
 
         if(randCheck) {
+            CheckRandom();
         }
 
         SendCommands();

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // The engine stand-in's state is static: one test at a time.
@@ -37,5 +39,15 @@ public class GameTests {
         Assert.DoesNotContain("pad:", played);
         Assert.Contains("controller on", played);
         Assert.Contains("cursor hidden", played);
+    }
+
+    [Fact]
+    public void KeyXLogsTheWallPicksThatTheRoomShows() {
+        Program.Build();
+        Run(Seed12345);
+
+        string[] shown = Regex.Matches(Run("look"), @"wall0[1-4]: wall0[1-4]-m(\d+)").Select(m => m.Groups[1].Value).ToArray();
+        Assert.Equal(4, shown.Length);
+        Assert.Equal("Walls: " + string.Join(",", shown), Run("key x").Trim());
     }
 }
