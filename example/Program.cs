@@ -94,9 +94,8 @@ public static class Program {
                 Engine.Frame(FrameTime);
                 break;
 
-            case "enter" or "exit" when GameObject.Find(arg)?.GetComponent<Collider>() != null:
-                GameObject.Find("FPSController").SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit",
-                    GameObject.Find(arg).GetComponent<Collider>());
+            case "enter" or "exit" when GameObject.Find(arg)?.GetComponent<Collider>() is Collider collider:
+                GameObject.Find("FPSController").SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", collider);
                 Engine.Frame(FrameTime);
                 break;
 
