@@ -221,9 +221,8 @@ public class SequencerScript : MonoBehaviour {
         seeder += num;          //offset by the object number for uniqueness
         Random.InitState(seeder);   //initial random num
 
-        // The range is 0 to 25; a 0 matches no AudioPlayer case, so that slot replays whatever
-        // clip its player last held.
-        int rNum = Random.Range(0, 26);
+        // The range is 1 to 25, one for each AudioPlayer clip.
+        int rNum = Random.Range(1, 26);
         clip[num] = rNum;
         delay[num] = 5.0f;      //setting delay between playing clip
 

@@ -109,6 +109,11 @@ public class GameTests {
 
         Run("key 3");
         Assert.DoesNotContain("plays", Run("wait 10"));
+
+        // Seed 11111 gives slot 5 the lowest pick, which must still be a clip of its own.
+        Play("click 1", "click 1", "click 1", "click 1", "click 1");
+        Assert.Equal("rc:1", Run("key 5").Trim());
+        Assert.Equal("sound05 plays snd01", Run("wait 5.1").Trim());
     }
 
     [Fact]
