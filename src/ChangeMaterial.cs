@@ -6,7 +6,6 @@ public class ChangeMaterial : MonoBehaviour {
 
     Renderer rend;
     int ms;
-    int rm;     //random number
 
 	void Start () {
         rend = GetComponent<Renderer>();
@@ -22,8 +21,7 @@ public class ChangeMaterial : MonoBehaviour {
     /// sharedMaterial changes the material for every renderer sharing it rather than making a copy.
     /// </summary>
     public void SetMaterial(int randNum) {
-        rm = randNum;
-        rend.sharedMaterial = material[rm];
+        rend.sharedMaterial = material[randNum];
     }
 
 }

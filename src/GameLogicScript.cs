@@ -162,10 +162,7 @@ public class GameLogicScript : MonoBehaviour {
 
     void DebugInfo() {
 
-        string printString;
-        printString = "Walls: " + randBank[1] + "," + randBank[2] + "," + randBank[3] + "," + randBank[4];
-
-        Debug.Log(printString);
+        Debug.Log("Walls: " + randBank[1] + "," + randBank[2] + "," + randBank[3] + "," + randBank[4]);
 
     }
 

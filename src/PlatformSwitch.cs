@@ -7,7 +7,6 @@ using UnityEngine;
 public class PlatformSwitch : MonoBehaviour {
 
     GameObject seq;
-    string platformName;
     int collisionCount;
 
     void Start () {
@@ -32,10 +31,8 @@ public class PlatformSwitch : MonoBehaviour {
 
         collisionCount++;
 
-        platformName = other.name;
-
         // Colliders with other names still set the count, which blocks toggling until they leave.
-        switch(platformName) {
+        switch(other.name) {
 
             case "cyl01":
                 seq.GetComponent<SequencerScript>().OnOff(1);
