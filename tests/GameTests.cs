@@ -40,7 +40,7 @@ public class GameTests {
         Run("wait 2.1");
     }
 
-    // Job 1: the seed pad.
+    // The seed pad.
 
     [Fact]
     public void SeedPadTakesFiveDigitsThenHandsOverAfterTwoSeconds() {
@@ -71,7 +71,7 @@ public class GameTests {
         Assert.DoesNotContain("pad:", Run("wait 0.2", "look"));
     }
 
-    // Job 2: the room.
+    // The room.
 
     [Fact]
     public void KeyXLogsTheWallPicksThatTheRoomShows() {
@@ -96,7 +96,7 @@ public class GameTests {
         Assert.NotEqual(room, Room("click 5", "click 4", "click 3", "click 2", "click 1"));
     }
 
-    // Job 3: the sequencer keys.
+    // The sequencer keys.
 
     [Fact]
     public void SequencerKeyPlaysItsClipEveryFiveSecondsUntilSwitchedOff() {
@@ -127,7 +127,7 @@ public class GameTests {
         Assert.Equal(forward, backward.Reverse());
     }
 
-    // Job 4: the platforms.
+    // The platforms.
 
     [Fact]
     public void SteppingOnAPlatformSwitchesItsSlot() {
@@ -150,7 +150,7 @@ public class GameTests {
         Assert.Matches(@"^rc:\d+$", Run("exit wall01", "enter cyl03").Trim());
     }
 
-    // Job 5: the sound players.
+    // The sound players.
 
     [Fact]
     public void SoundPlayerPlaysTheIdsClipReplaysOnOtherIdsAndStops() {
@@ -165,7 +165,7 @@ public class GameTests {
         Assert.Equal("sound01 stops", Output(player.StopPlaying).Trim());
     }
 
-    // Job 6: the waves.
+    // The waves.
 
     [Fact]
     public void PlatformBobsUpByItsHeightOverItsTimeAndBack() {
